@@ -32,14 +32,23 @@ namespace Enterprise.Notifications.Transformation
             ValidateEntities(allEntities);
 
             // Each name is kept once, ignoring case; the first pair wins, and validation has
-            // already made sure any others agree.
+            // already made sure any others agree. Matches are taken left to right, and one that
+            // starts inside an earlier match is skipped, as IndexesOf does for repeats of one macro.
+            var end = 0;
             var entities = allEntities
                 .Distinct(new EntityEqualityComparer())
                 .Select(pair => new { macro = _marker.Value + pair.Key + _marker.Value, pair.Value })
                 .SelectMany(item => templateText
                     .IndexesOf(item.macro, System.StringComparison.InvariantCultureIgnoreCase)
                     .Select(index => new { index, item.macro, value = item.Value }))
-                .OrderByDescending(item => item.index)
+                .OrderBy(item => item.index)
+                .Where(item =>
+                {
+                    var isMacro = item.index >= end;
+                    if (isMacro) end = item.index + item.macro.Length;
+                    return isMacro;
+                })
+                .Reverse()
                 .ToArray();
     
             // Replacement works on the original positions, so a value containing a macro is not
