@@ -17,9 +17,9 @@ namespace Enterprise.Notifications
         /// <summary>
         /// The sequence is copied once here, so a lazy source is enumerated only at construction.
         /// </summary>
-        public AggregatedEntityDictionary(IEnumerable<IEntityDictionary> wrappeDictionaries, bool allowDuplicates = false)
+        public AggregatedEntityDictionary(IEnumerable<IEntityDictionary> wrappedDictionaries, bool allowDuplicates = false)
         {
-            _wrappedDictionaries = wrappeDictionaries.ToArray();
+            _wrappedDictionaries = wrappedDictionaries.ToArray();
             _allowDuplicates = allowDuplicates;
         }
 
