@@ -9,11 +9,11 @@ namespace Enterprise.Notifications.Providers
     {
         private readonly IEntityDictionary _aggregatedEntities;
 
-        public EntitiesProviderAggregatorWrapper(IEntityValueProvider baseProvider, IDictionary<string, string> valueProviders)
+        public EntitiesProviderAggregatorWrapper(IEntityValueProvider baseProvider, IDictionary<string, string> values)
         {
             // The base entities are taken once here, so later changes in the base provider are not
             // seen.
-            _aggregatedEntities = new AggregatedEntityDictionary(new[] { new EntityDictionary(valueProviders), baseProvider.GetAllEntities() });
+            _aggregatedEntities = new AggregatedEntityDictionary(new[] { new EntityDictionary(values), baseProvider.GetAllEntities() });
         }
 
         public IEntityDictionary GetAllEntities()
