@@ -46,11 +46,11 @@ namespace Enterprise.Notifications
         /// </summary>
         public string GetValue(string entityName)
         {
-            IEntityDictionary value = _allowDuplicates 
+            IEntityDictionary source = _allowDuplicates 
                 ? _wrappedDictionaries.First(dictionary => dictionary.CanGetValue(entityName))
                 : _wrappedDictionaries.Single(dictionary => dictionary.CanGetValue(entityName));
 
-            return value.GetValue(entityName);
+            return source.GetValue(entityName);
         }
     }
 }
