@@ -44,9 +44,9 @@ namespace Enterprise.Notifications.Transformation
                 .OrderBy(item => item.index)
                 .Where(item =>
                 {
-                    var isMacro = item.index >= end;
-                    if (isMacro) end = item.index + item.macro.Length;
-                    return isMacro;
+                    var startsAfterEarlierMatch = item.index >= end;
+                    if (startsAfterEarlierMatch) end = item.index + item.macro.Length;
+                    return startsAfterEarlierMatch;
                 })
                 .Reverse()
                 .ToArray();
